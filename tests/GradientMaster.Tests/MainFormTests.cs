@@ -23,6 +23,14 @@ namespace GradientMaster.Tests
 		}
 
 		/// <summary>
+		/// Raises a control's event as its input would, through its protected On... method.
+		/// </summary>
+		private static void Raise(Control control, string method, EventArgs e)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
+		/// <summary>
 		/// Clicks the label, then types red into Mono's ColorDialog and presses the named button.
 		/// </summary>
 		private static void ChooseInDialog(MainForm form, string label, string red, string button)
@@ -39,14 +47,12 @@ namespace GradientMaster.Tests
 				timer.Stop();
 				// the dialog takes typed text only: its red box is the fourth TextBox
 				TextBox redBox = dialog.Controls.OfType<TextBox>().ElementAt(3);
-				typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(redBox, new object[] { new KeyPressEventArgs(red[0]) });
+				Raise(redBox, "OnKeyPress", new KeyPressEventArgs(red[0]));
 				redBox.Text = red;
 				dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
 			};
 			timer.Start();
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(form.Controls[label], new object[] { EventArgs.Empty });
+			Raise(form.Controls[label], "OnClick", EventArgs.Empty);
 			timer.Dispose();
 		}
 
