@@ -91,6 +91,7 @@ namespace GradientMaster.Tests
 			using(MainForm form = ShowForm())
 			{
 				ChooseInDialog(form, "_color2", "0", "Cancel");
+				Assert.Equal(Color.LightGray, form.Controls["_color2"].BackColor);
 				Assert.Equal(DefaultCode, form.Controls["_code"].Text);
 
 				ChooseInDialog(form, "_color1", "200", "OK");
