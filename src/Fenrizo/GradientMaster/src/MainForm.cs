@@ -111,12 +111,8 @@ namespace GradientMaster
 		/// <param name="e"></param>
 		private void PaintGradient(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			Rectangle rectangle;
-
 			// determine the Rectangle 
-			int x = 0; 
-			int y = 0; 
-			rectangle = new Rectangle(x, y, _gradientPanel.Size.Width, _gradientPanel.Size.Height);
+			Rectangle rectangle = new Rectangle(0, 0, _gradientPanel.Size.Width, _gradientPanel.Size.Height);
 
 			// determine the user's LinearGradientMode value
 			object linearGradientModeObj = Enum.Parse(
